@@ -1,0 +1,7 @@
+namespace FanControl.Domain
+{
+    public enum ProcessMessage
+    {
+        ShowMainWindow
+    }
+}

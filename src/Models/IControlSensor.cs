@@ -1,0 +1,9 @@
+namespace FanControl.Models
+{
+    public interface IControlSensor : ISensor
+    {
+        void Set(float val);
+
+        void Reset();
+    }
+}

@@ -1,0 +1,7 @@
+namespace FanControl.Models
+{
+    public interface IUpdate
+    {
+        void Update();
+    }
+}

@@ -1,0 +1,7 @@
+namespace FanControl.Serializable
+{
+    public interface IFanCurve
+    {
+        string Name { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace FanControl.Serializable
+{
+    public interface IFanCurveCommand : IFanCurve
+    {
+        float GetCommand();
+    }
+}

@@ -1,0 +1,7 @@
+namespace FanControl.Serializable
+{
+    public interface IFlatFanCurve : IFanCurve
+    {
+        int Percent { get; }
+    }
+}

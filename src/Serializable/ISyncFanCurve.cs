@@ -1,0 +1,9 @@
+namespace FanControl.Serializable
+{
+    public interface ISyncFanCurve : IFanCurve
+    {
+        ISensorSource SelectedControl { get; }
+
+        int SelectedOffset { get; }
+    }
+}

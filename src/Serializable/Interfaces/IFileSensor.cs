@@ -1,0 +1,7 @@
+namespace FanControl.Serializable.Interfaces
+{
+    public interface IFileSensor : ISensorSource
+    {
+        string FileName { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace FanControl.Serializable.Interfaces
+{
+    // Saved as integers: append new members, never reorder.
+    public enum SensorMixFunction
+    {
+        Average,
+        Max,
+        Min,
+        Sum,
+        Subtract
+    }
+}

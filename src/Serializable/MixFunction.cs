@@ -1,0 +1,12 @@
+namespace FanControl.Serializable
+{
+    // Saved as integers: append new members, never reorder.
+    public enum MixFunction
+    {
+        Max,
+        Min,
+        Sum,
+        Average,
+        Subtract
+    }
+}

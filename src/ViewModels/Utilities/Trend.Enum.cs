@@ -1,0 +1,9 @@
+namespace FanControl.ViewModels.Utilities
+{
+    public enum Trend
+    {
+        Neutral,
+        Up,
+        Down
+    }
+}

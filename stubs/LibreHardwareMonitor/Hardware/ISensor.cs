@@ -1,0 +1,18 @@
+// Stand-in for the LibreHardwareMonitor library: a simulated sensor; Control is set only on fan controls.
+namespace LibreHardwareMonitor.Hardware
+{
+    public interface ISensor : IElement
+    {
+        string Name { get; }
+
+        Identifier Identifier { get; }
+
+        SensorType SensorType { get; }
+
+        float? Value { get; }
+
+        IHardware Hardware { get; }
+
+        IControl Control { get; }
+    }
+}

@@ -1,0 +1,42 @@
+// Stand-in for the LibreHardwareMonitor library: simulated temperatures by identifier and the test hook to set them.
+using System;
+using System.Collections.Generic;
+
+namespace LibreHardwareMonitor.Hardware
+{
+    public static class Simulation
+    {
+        private static readonly object _lock = new();
+        private static readonly Dictionary<string, (float Celsius, float Drift)> _temperatures = new();
+
+        /// <summary>
+        /// The next Update reports exactly this value; later ones drift up to one degree around it.
+        /// </summary>
+        public static void SetTemperature(string identifier, float celsius)
+        {
+            lock (_lock)
+            {
+                _temperatures[identifier] = (celsius, 0);
+            }
+        }
+
+        internal static void AddTemperature(string identifier, float celsius)
+        {
+            lock (_lock)
+            {
+                _temperatures.TryAdd(identifier, (celsius, 0));
+            }
+        }
+
+        internal static float ReadTemperature(string identifier)
+        {
+            lock (_lock)
+            {
+                var (celsius, drift) = _temperatures[identifier];
+                var nextDrift = Math.Clamp(drift + (Random.Shared.NextSingle() - 0.5f) / 2, -1, 1);
+                _temperatures[identifier] = (celsius, nextDrift);
+                return celsius + drift;
+            }
+        }
+    }
+}

@@ -1,0 +1,45 @@
+// Stand-in for the material design theme library: the names of the icons the app shows.
+namespace MaterialDesignThemes.Wpf
+{
+    public enum PackIconKind
+    {
+        Alert,
+        AlertCircle,
+        Attention,
+        AutoAwesome,
+        BezierCurveEditor,
+        ChartBellCurveCumulative,
+        ChartLine,
+        ChartLineVariant,
+        ChartMultiline,
+        DeleteOutline,
+        DeveloperBoard,
+        EmoticonHappy,
+        Error,
+        ExclamationThick,
+        EyeOutline,
+        Fan,
+        File,
+        FileQuestion,
+        GamepadVariantOutline,
+        Help,
+        HelpCircleOutline,
+        Information,
+        Minus,
+        Plus,
+        RemoteDesktop,
+        RobotHappyOutline,
+        Settings,
+        Speedometer,
+        StraightEdge,
+        Sync,
+        SyncCircle,
+        TableMergeCells,
+        Target,
+        TargetAccount,
+        Thermometer,
+        Timer,
+        Update,
+        Warning
+    }
+}

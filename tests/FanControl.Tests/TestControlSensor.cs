@@ -1,0 +1,21 @@
+using FanControl.Plugins;
+
+namespace FanControl.Tests
+{
+    public class TestControlSensor : TestSensor, IPluginControlSensor
+    {
+        public TestControlSensor(string id, string name) : base(id, name)
+        {
+        }
+
+        public void Set(float val)
+        {
+            Value = val;
+        }
+
+        public void Reset()
+        {
+            Value = null;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using FanControl.Plugins;
+
+namespace FanControl.Tests
+{
+    public class TestSensor : IPluginSensor
+    {
+        public TestSensor(string id, string name)
+        {
+            Id = id;
+            Name = name;
+        }
+
+        public string Id { get; }
+
+        public string Name { get; }
+
+        public float? Value { get; set; }
+
+        public void Update()
+        {
+        }
+    }
+}
