@@ -129,6 +129,15 @@ namespace FanControl.Tests
         }
 
         [Fact]
+        public void ReportListsTheHardwareOpenOrClosed()
+        {
+            Assert.Contains("/lpc/nct6798d/0/fan/0", _layer.GetReport());
+
+            _layer.Initialize();
+            Assert.Contains("/amdcpu/0/temperature/0", _layer.GetReport());
+        }
+
+        [Fact]
         public void TryRefreshReopensAndRaisesRefreshed()
         {
             _layer.Initialize();
