@@ -85,6 +85,26 @@ namespace FanControl.Tests
         }
 
         [Fact]
+        public void ControlLevelsAreRoundedAndClampedToPercent()
+        {
+            _layer.Initialize();
+            IControlSensor control = Control("/lpc/nct6798d/0/control/2");
+            IControlSensor gpu = Control("NVApiWrapper/256/control/0");
+
+            control.Set(120.2f);
+            gpu.Set(57.6f);
+            _fixture.Clock.Tick();
+            Assert.Equal(100, control.Value);
+            Assert.Equal(58, gpu.Value);
+
+            control.Set(-3);
+            gpu.Set(-3);
+            _fixture.Clock.Tick();
+            Assert.Equal(0, control.Value);
+            Assert.Equal(0, gpu.Value);
+        }
+
+        [Fact]
         public void SimulatedTemperatureReachesTheSensor()
         {
             _layer.Initialize();
