@@ -24,8 +24,9 @@ namespace MaterialDesignThemes.Wpf
 
         private static readonly ControlTemplate HostTemplate = CreateTemplate();
 
-        // Hosts that are loaded now; a replaced main window's host may briefly sit beside the new one.
-        private static readonly List<DialogHost> LoadedHosts = new List<DialogHost>();
+        // Hosts of windows not closed yet, the latest created or loaded last: a replaced main window's host may
+        // briefly sit beside the new one, and a window may be asked for a dialog before its first Loaded.
+        private static readonly List<DialogHost> Hosts = new List<DialogHost>();
 
         private string? _identifier;
         private DialogSession? _session;
@@ -34,7 +35,8 @@ namespace MaterialDesignThemes.Wpf
         public DialogHost()
         {
             Template = HostTemplate;
-            Loaded += (s, e) => Register(true);
+            Register(true);
+            Loaded += OnLoaded;
             Unloaded += (s, e) => Register(false);
         }
 
@@ -54,13 +56,13 @@ namespace MaterialDesignThemes.Wpf
         public static Task<object?> Show(object content, object dialogIdentifier, DialogOpenedEventHandler? opened, DialogClosingEventHandler? closing)
         {
             var host = FindHost(h => Equals(h._identifier, dialogIdentifier))
-                ?? throw new InvalidOperationException($"No loaded DialogHost has the identifier \"{dialogIdentifier}\".");
+                ?? throw new InvalidOperationException($"No DialogHost has the identifier \"{dialogIdentifier}\".");
             return host.Open(content, opened, closing);
         }
 
         public static void Close(object dialogIdentifier)
         {
-            FindHost(h => Equals(h._identifier, dialogIdentifier))?.CloseSession(null, null);
+            FindHost(h => Equals(h._identifier, dialogIdentifier) && h._session != null)?.CloseSession(null, null);
         }
 
         internal static void CloseOpenDialog(object? parameter)
@@ -115,23 +117,41 @@ namespace MaterialDesignThemes.Wpf
             return session.Result.Task;
         }
 
-        private void Register(bool loaded)
+        private void OnLoaded(object sender, RoutedEventArgs e)
         {
-            lock (LoadedHosts)
+            Register(true);
+            var window = Window.GetWindow(this);
+            if (window != null)
             {
-                LoadedHosts.Remove(this);
-                if (loaded)
+                window.Closed -= OnWindowClosed;
+                window.Closed += OnWindowClosed;
+            }
+        }
+
+        // A closed window's host is dropped, and a dialog still open in it ends with a null result so Show completes.
+        private void OnWindowClosed(object? sender, EventArgs e)
+        {
+            Register(false);
+            CloseSession(null, null);
+        }
+
+        private void Register(bool add)
+        {
+            lock (Hosts)
+            {
+                Hosts.Remove(this);
+                if (add)
                 {
-                    LoadedHosts.Add(this);
+                    Hosts.Add(this);
                 }
             }
         }
 
         private static DialogHost? FindHost(Func<DialogHost, bool> predicate)
         {
-            lock (LoadedHosts)
+            lock (Hosts)
             {
-                return LoadedHosts.LastOrDefault(predicate);
+                return Hosts.LastOrDefault(predicate);
             }
         }
 
