@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using FanControl.Domain;
 using FanControl.Models;
@@ -174,7 +176,10 @@ namespace FanControl.Tests
         [Fact]
         public void PluginSensorsUpdateAndControlsResetOnClose()
         {
+            var logged = new List<string>();
+            _fixture.Logger.OnLog += logged.Add;
             _layer.Initialize();
+            Assert.Contains("TestPlugin initialized", logged);
             ISensor temperature = _layer.TempSensors.Single(x => x.Identifier == "TestPlugin/temp");
             IControlSensor control = Control("TestPlugin/control");
 
@@ -188,6 +193,26 @@ namespace FanControl.Tests
             _layer.Close();
             Assert.Null(control.Value);
             Assert.Empty(_layer.ControlSensors);
+        }
+
+        [Fact]
+        public void PluginThatFailsToLoadIsLoggedAndSkipped()
+        {
+            string broken = Path.Combine("Plugins", "FanControlBroken.dll");
+            File.WriteAllText(broken, "not an assembly");
+            string logged = null;
+            _fixture.Logger.OnLog += message => logged ??= message;
+            try
+            {
+                // The test plug-in is loaded already, so it is skipped too.
+                Assert.Empty(TestEnvironment.NewPluginService(_fixture.Logger).LoadPlugins<Plugins.IPlugin>());
+            }
+            finally
+            {
+                File.Delete(broken);
+            }
+
+            Assert.Contains("FanControlBroken.dll", logged);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace FanControl.Tests
         {
             Logger = TestEnvironment.NewLogger();
             Clock = new ManualClock();
-            Layer = new ComputerAccessLayer(Logger, new TestPluginService(Logger), Clock);
+            Layer = new ComputerAccessLayer(Logger, TestEnvironment.NewPluginService(Logger), Clock);
         }
 
         public Logger Logger { get; }

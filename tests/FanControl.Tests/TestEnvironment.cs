@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
+using Autofac;
 using FanControl.Domain;
+using FanControl.Plugins;
 using FanControl.Serializable;
 using Newtonsoft.Json;
 using Xunit;
@@ -58,6 +61,23 @@ namespace FanControl.Tests
             File.Delete(Path.Combine(Folder, "log.txt"));
             return new Logger("log.txt");
         }
+
+        /// <summary>
+        /// The app's PluginService as its constructor sets it up, made without running that
+        /// constructor: it takes an IDialogService, whose view constraint loads WPF. Plug-ins get
+        /// the logger; the dialog cannot be made here.
+        /// </summary>
+        public static PluginService NewPluginService(ILogger logger)
+        {
+            var service = (PluginService)RuntimeHelpers.GetUninitializedObject(typeof(PluginService));
+            var builder = new ContainerBuilder();
+            builder.RegisterInstance(new PluginLogger(logger)).As<IPluginLogger>();
+            typeof(PluginService).GetField("_logger", BindingFlags).SetValue(service, logger);
+            typeof(PluginService).GetField("_container", BindingFlags).SetValue(service, builder.Build());
+            return service;
+        }
+
+        private const System.Reflection.BindingFlags BindingFlags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
 
         /// <summary>
         /// Removes the configs and the cache that earlier tests left.

@@ -1,6 +1,6 @@
 using FanControl.Plugins;
 
-namespace FanControl.Tests
+namespace FanControl.TestPlugin
 {
     public class TestControlSensor : TestSensor, IPluginControlSensor
     {

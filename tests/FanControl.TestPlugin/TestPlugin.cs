@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using FanControl.Plugins;
 
-namespace FanControl.Tests
+namespace FanControl.TestPlugin
 {
     /// <summary>
-    /// A plug-in built against FanControl.Plugins: one control whose fan follows it, and a
-    /// temperature that counts the updates.
+    /// A plug-in built against FanControl.Plugins, which the tests load from Plugins/: one control
+    /// whose fan follows it, and a temperature that counts the updates.
     /// </summary>
     public class TestPlugin : IPlugin2
     {
