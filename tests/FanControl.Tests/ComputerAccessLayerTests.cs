@@ -84,6 +84,7 @@ namespace FanControl.Tests
             _layer.Initialize();
             _fixture.Clock.Tick(2);
             Assert.Equal(defaultSpeed, Fan("/lpc/nct6798d/0/fan/1").Value);
+            Assert.Equal(1200, Fan("NVApiWrapper/256/fan/0").Value);
         }
 
         [Fact]

@@ -17,13 +17,16 @@ namespace LibreHardwareMonitor.Hardware
             Identifier = identifier;
             _defaultDuty = defaultDuty;
             _maxRpm = maxRpm;
-            Duty = defaultDuty;
-            _targetRpm = maxRpm * defaultDuty / 100;
+            _targetRpm = maxRpm * Duty / 100;
         }
 
         public Identifier Identifier { get; }
 
-        public float Duty { get; private set; }
+        public float Duty
+        {
+            get => Simulation.ReadDuty(Identifier.ToString(), _defaultDuty);
+            private set => Simulation.WriteDuty(Identifier.ToString(), value);
+        }
 
         public void SetSoftware(float value)
         {

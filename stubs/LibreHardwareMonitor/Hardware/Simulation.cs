@@ -1,4 +1,4 @@
-// Stand-in for the LibreHardwareMonitor library: simulated temperatures by identifier and the test hook to set them.
+// Stand-in for the LibreHardwareMonitor library: simulated temperatures and fan duties by identifier, and the test hook.
 using System;
 using System.Collections.Generic;
 
@@ -8,6 +8,7 @@ namespace LibreHardwareMonitor.Hardware
     {
         private static readonly object _lock = new();
         private static readonly Dictionary<string, (float Celsius, float Drift)> _temperatures = new();
+        private static readonly Dictionary<string, float> _duties = new();
 
         /// <summary>
         /// The next Update reports exactly this value; later ones drift up to one degree around it.
@@ -36,6 +37,25 @@ namespace LibreHardwareMonitor.Hardware
                 var nextDrift = Math.Clamp(drift + (Random.Shared.NextSingle() - 0.5f) / 2, -1, 1);
                 _temperatures[identifier] = (celsius, nextDrift);
                 return celsius + drift;
+            }
+        }
+
+        /// <summary>
+        /// A fan header keeps its duty while the library is closed, as the hardware does.
+        /// </summary>
+        internal static float ReadDuty(string identifier, float defaultDuty)
+        {
+            lock (_lock)
+            {
+                return _duties.TryGetValue(identifier, out var duty) ? duty : defaultDuty;
+            }
+        }
+
+        internal static void WriteDuty(string identifier, float duty)
+        {
+            lock (_lock)
+            {
+                _duties[identifier] = duty;
             }
         }
     }
