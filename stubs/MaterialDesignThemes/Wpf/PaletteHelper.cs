@@ -20,12 +20,9 @@ namespace MaterialDesignThemes.Wpf
 
         private static void WriteBrushes(ResourceDictionary resources, ITheme theme)
         {
-            resources["PrimaryHueLightBrush"] = CreateBrush(theme.PrimaryLight.Color);
             resources["PrimaryHueMidBrush"] = CreateBrush(theme.PrimaryMid.Color);
-            resources["PrimaryHueDarkBrush"] = CreateBrush(theme.PrimaryDark.Color);
             resources["PrimaryHueMidForegroundBrush"] = CreateBrush(GetForeground(theme.PrimaryMid));
             resources["SecondaryHueMidBrush"] = CreateBrush(theme.SecondaryMid.Color);
-            resources["SecondaryHueMidForegroundBrush"] = CreateBrush(GetForeground(theme.SecondaryMid));
             resources["MaterialDesignPaper"] = CreateBrush(theme.Paper);
             resources["MaterialDesignBody"] = CreateBrush(theme.Body);
         }
