@@ -2,7 +2,7 @@ using System;
 
 namespace FanControl.Domain
 {
-    public interface IApplicationClock
+    public interface IApplicationClock : IDisposable
     {
         void Subscribe(Action action);
 

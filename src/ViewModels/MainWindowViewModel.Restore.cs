@@ -1,6 +1,7 @@
 using FanControl.Models;
 using FanControl.Serializable;
 using FanControl.ViewModels.Utilities;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace FanControl.ViewModels
@@ -27,17 +28,21 @@ namespace FanControl.ViewModels
 
             // Results are added as they are yielded, so a sensor or curve can resolve the ones
             // restored before it. Custom sensors come first: curves may use them as sources.
+            // They are checked only once all are in: a lazy result also counts later sources.
+            var results = new List<IResult>();
             foreach (var result in customSensorProvider.Deserialize(state.CustomSensors, this))
             {
                 CustomSensors.Add(result.Content);
-                LogIfFailed(result);
+                results.Add(result);
             }
 
             foreach (var result in fanCurveProvider.Deserialize(state.FanCurves, this))
             {
                 FanCurves.Add(result.Content);
-                LogIfFailed(result);
+                results.Add(result);
             }
+
+            results.ForEach(LogIfFailed);
 
             foreach (var savedControl in state.Controls)
             {

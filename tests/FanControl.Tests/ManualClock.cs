@@ -15,6 +15,8 @@ namespace FanControl.Tests
 
         public void Unsubscribe(Action action) => _actions -= action;
 
+        public void Dispose() => _actions = null;
+
         public void Tick(int count = 1)
         {
             for (int i = 0; i < count; i++)
