@@ -1,4 +1,4 @@
-// Stand-in for the drag-and-drop library: moves or copies the dragged item into the target list.
+// Stand-in for the drag-and-drop library: inserts the dragged item into the target list.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,25 +14,13 @@ namespace GongSolutions.Wpf.DragDrop
             dropInfo.Effects = CanAccept(dropInfo) ? DragDropEffects.Move : DragDropEffects.None;
         }
 
-        // Move takes the item out of its source list first; Copy only inserts it.
+        // Inserts the dragged item; the caller's handler takes the original out of its list.
         public virtual void Drop(IDropInfo dropInfo)
         {
-            if (dropInfo.TargetCollection is not IList target || (dropInfo.Effects != DragDropEffects.Move && dropInfo.Effects != DragDropEffects.Copy))
+            if (dropInfo.TargetCollection is IList target)
             {
-                return;
+                target.Insert(Math.Clamp(dropInfo.InsertIndex, 0, target.Count), dropInfo.DragInfo.SourceItem);
             }
-
-            var dragInfo = dropInfo.DragInfo;
-            var insertIndex = Math.Clamp(dropInfo.InsertIndex, 0, target.Count);
-            if (dropInfo.Effects == DragDropEffects.Move && dragInfo.SourceCollection is IList source)
-            {
-                source.RemoveAt(dragInfo.SourceIndex);
-                if (ReferenceEquals(source, target) && dragInfo.SourceIndex < insertIndex)
-                {
-                    insertIndex--;
-                }
-            }
-            target.Insert(insertIndex, dragInfo.SourceItem);
         }
 
         // The target must be a changeable list whose element type fits the dragged item.

@@ -19,15 +19,10 @@ namespace GongSolutions.Wpf.DragDrop
             "DropHandler", typeof(IDropTarget), typeof(DragDrop), new PropertyMetadata(null));
 
         private const string DataFormat = "GongSolutions.Wpf.DragDrop.DragInfo";
-        private static readonly IDropTarget DefaultHandler = new DefaultDropHandler();
         private static DragInfo? _pendingDrag;
         private static Point _dragStart;
 
-        public static bool GetIsDragSource(UIElement element) => (bool)element.GetValue(IsDragSourceProperty);
-
         public static void SetIsDragSource(UIElement element, bool value) => element.SetValue(IsDragSourceProperty, value);
-
-        public static bool GetIsDropTarget(UIElement element) => (bool)element.GetValue(IsDropTargetProperty);
 
         public static void SetIsDropTarget(UIElement element, bool value) => element.SetValue(IsDropTargetProperty, value);
 
@@ -109,7 +104,7 @@ namespace GongSolutions.Wpf.DragDrop
             {
                 return;
             }
-            (GetDropHandler(itemsControl) ?? DefaultHandler).DragOver(dropInfo);
+            GetDropHandler(itemsControl).DragOver(dropInfo);
             e.Effects = dropInfo.Effects;
             e.Handled = true;
         }
@@ -122,7 +117,7 @@ namespace GongSolutions.Wpf.DragDrop
             {
                 return;
             }
-            var handler = GetDropHandler(itemsControl) ?? DefaultHandler;
+            var handler = GetDropHandler(itemsControl);
             handler.DragOver(dropInfo);
             if (dropInfo.Effects != DragDropEffects.None)
             {

@@ -1,4 +1,4 @@
-// Stand-in for the NvAPIWrapper library: state of the simulated GPU and the test hook to set its temperature.
+// Stand-in for the NvAPIWrapper library: state of the simulated GPU.
 using System;
 
 namespace NvAPIWrapper
@@ -14,15 +14,6 @@ namespace NvAPIWrapper
         private static int _temperature = 45;
         private static int _drift;
         private static int _level = DefaultLevel;
-
-        public static void SetTemperature(int celsius)
-        {
-            lock (_lock)
-            {
-                _temperature = celsius;
-                _drift = 0;
-            }
-        }
 
         internal static int Level
         {

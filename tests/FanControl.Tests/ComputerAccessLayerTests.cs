@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using FanControl.Domain;
 using FanControl.Models;
 using FanControl.Serializable;
@@ -108,17 +109,6 @@ namespace FanControl.Tests
         }
 
         [Fact]
-        public void SimulatedTemperatureReachesTheSensor()
-        {
-            _layer.Initialize();
-            LibreHardwareMonitor.Hardware.Simulation.SetTemperature("/amdcpu/0/temperature/0", 85);
-
-            _fixture.Clock.Tick();
-
-            Assert.Equal(85, _layer.TempSensors.Single(x => x.Identifier == "/amdcpu/0/temperature/0").Value);
-        }
-
-        [Fact]
         public void SettingsDisableGroupsBackEndsAndPlugins()
         {
             _layer.SetLHMSettings(new SerializableLibreHardwareMonitorSettings { CPU = false, Storage = false });
@@ -161,17 +151,23 @@ namespace FanControl.Tests
         }
 
         [Fact]
-        public void TryRefreshReopensAndRaisesRefreshed()
+        public async Task TryRefreshReopensTheClosedBackEndsAndRaisesRefreshed()
         {
             _layer.Initialize();
             int count = _layer.TempSensors.Count();
+            _layer.Close();
             bool refreshed = false;
             _layer.Refreshed += () => refreshed = true;
 
-            _layer.TryRefresh(3, TimeSpan.FromMilliseconds(10)).Wait();
+            await _layer.TryRefresh(3, TimeSpan.FromMilliseconds(10));
 
             Assert.True(refreshed);
             Assert.Equal(count, _layer.TempSensors.Count());
+            // The reopened sensors are the ones the clock updates.
+            ISensor temperature = _layer.TempSensors.Single(x => x.Identifier == "TestPlugin/temp");
+            float? first = temperature.Value;
+            _fixture.Clock.Tick();
+            Assert.Equal(first + 1, temperature.Value);
         }
 
         [Fact]

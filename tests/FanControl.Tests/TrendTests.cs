@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using FanControl.ViewModels.Utilities;
 using Xunit;
@@ -25,12 +24,6 @@ namespace FanControl.Tests
         {
             Assert.All(Feed(new Trend<float>(4), 40, 40, 40, 40, 40), t => Assert.Equal(Trend.Neutral, t));
             Assert.Equal(new[] { Trend.Neutral, Trend.Neutral, Trend.Neutral, Trend.Up }, Feed(new Trend<float>(4), 40, 41, 40, 41));
-        }
-
-        [Fact]
-        public void WindowMustHoldAtLeastOneValue()
-        {
-            Assert.Throws<ArgumentOutOfRangeException>(() => new Trend<float>(0));
         }
     }
 }

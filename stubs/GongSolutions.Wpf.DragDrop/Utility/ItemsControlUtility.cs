@@ -20,13 +20,7 @@ namespace GongSolutions.Wpf.DragDrop.Utility
         // Whether the position lies in the half of the container that comes later in the panel's flow.
         public static bool IsInLatterHalf(FrameworkElement container, Point position)
         {
-            var horizontal = VisualTreeHelper.GetParent(container) switch
-            {
-                StackPanel panel => panel.Orientation == Orientation.Horizontal,
-                VirtualizingStackPanel panel => panel.Orientation == Orientation.Horizontal,
-                WrapPanel panel => panel.Orientation == Orientation.Horizontal,
-                _ => false
-            };
+            var horizontal = VisualTreeHelper.GetParent(container) is WrapPanel panel && panel.Orientation == Orientation.Horizontal;
             return horizontal ? position.X > container.ActualWidth / 2 : position.Y > container.ActualHeight / 2;
         }
     }

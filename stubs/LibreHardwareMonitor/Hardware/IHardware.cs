@@ -1,7 +1,7 @@
 // Stand-in for the LibreHardwareMonitor library: a simulated hardware device.
 namespace LibreHardwareMonitor.Hardware
 {
-    public interface IHardware : IElement
+    public interface IHardware
     {
         string Name { get; }
 
@@ -14,5 +14,7 @@ namespace LibreHardwareMonitor.Hardware
         ISensor[] Sensors { get; }
 
         void Update();
+
+        void Accept(IVisitor visitor);
     }
 }

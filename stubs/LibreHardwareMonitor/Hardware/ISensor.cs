@@ -1,7 +1,7 @@
 // Stand-in for the LibreHardwareMonitor library: a simulated sensor; Control is set only on fan controls.
 namespace LibreHardwareMonitor.Hardware
 {
-    public interface ISensor : IElement
+    public interface ISensor
     {
         string Name { get; }
 

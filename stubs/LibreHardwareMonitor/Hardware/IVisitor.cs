@@ -6,9 +6,5 @@ namespace LibreHardwareMonitor.Hardware
         void VisitComputer(IComputer computer);
 
         void VisitHardware(IHardware hardware);
-
-        void VisitSensor(ISensor sensor);
-
-        void VisitParameter(IParameter parameter);
     }
 }

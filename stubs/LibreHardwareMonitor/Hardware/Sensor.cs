@@ -23,14 +23,5 @@ namespace LibreHardwareMonitor.Hardware
         public IHardware Hardware { get; }
 
         public IControl Control { get; }
-
-        public void Accept(IVisitor visitor)
-        {
-            visitor.VisitSensor(this);
-        }
-
-        public void Traverse(IVisitor visitor)
-        {
-        }
     }
 }

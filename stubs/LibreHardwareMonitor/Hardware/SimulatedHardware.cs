@@ -70,13 +70,5 @@ namespace LibreHardwareMonitor.Hardware
         {
             visitor.VisitHardware(this);
         }
-
-        public void Traverse(IVisitor visitor)
-        {
-            foreach (ISensor sensor in Sensors)
-            {
-                sensor.Accept(visitor);
-            }
-        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the LibreHardwareMonitor library: simulated temperatures and fan duties by identifier, and the test hook.
+// Stand-in for the LibreHardwareMonitor library: simulated temperatures, drifting up to one degree, and fan duties by identifier.
 using System;
 using System.Collections.Generic;
 
@@ -9,17 +9,6 @@ namespace LibreHardwareMonitor.Hardware
         private static readonly object _lock = new();
         private static readonly Dictionary<string, (float Celsius, float Drift)> _temperatures = new();
         private static readonly Dictionary<string, float> _duties = new();
-
-        /// <summary>
-        /// The next Update reports exactly this value; later ones drift up to one degree around it.
-        /// </summary>
-        public static void SetTemperature(string identifier, float celsius)
-        {
-            lock (_lock)
-            {
-                _temperatures[identifier] = (celsius, 0);
-            }
-        }
 
         internal static void AddTemperature(string identifier, float celsius)
         {

@@ -6,11 +6,6 @@ namespace NvAPIWrapper.Native.Exceptions
 {
     public class NVIDIAApiException : Exception
     {
-        public NVIDIAApiException(Status status) : base(status.ToString())
-        {
-            Status = status;
-        }
-
         public Status Status { get; }
     }
 }
