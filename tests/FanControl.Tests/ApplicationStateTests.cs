@@ -47,7 +47,16 @@ namespace FanControl.Tests
             string current = null;
             _state.CurrentApplicationStateFileNameChanged += name => current = name;
 
-            Assert.True(_state.SaveAllApplicationState("test-a"));
+            string workingDirectory = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            try
+            {
+                Assert.True(_state.SaveAllApplicationState("test-a"));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(workingDirectory);
+            }
 
             Assert.Equal("test-a.json", _state.CurrentApplicationStateFileName);
             Assert.Equal("test-a.json", current);
@@ -106,6 +115,10 @@ namespace FanControl.Tests
             Assert.True(_state.ApplicationStateHasChanged(out isNew));
             Assert.False(isNew);
             Assert.True(_state.ApplicationPartialStateHasChanged("Sensors", out _));
+
+            // A section registered after the file was saved counts as changed.
+            _state.AddStateRegistration("Main", () => new SerializableStartupSettings());
+            Assert.True(_state.ApplicationPartialStateHasChanged("Main", out _));
         }
 
         [Fact]

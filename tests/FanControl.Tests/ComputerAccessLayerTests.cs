@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
 using System.Threading.Tasks;
 using FanControl.Domain;
 using FanControl.Models;
@@ -197,6 +199,14 @@ namespace FanControl.Tests
         {
             string broken = Path.Combine("Plugins", "FanControlBroken.dll");
             File.WriteAllText(broken, "not an assembly");
+            // A plug-in whose types derive from an assembly that is not there.
+            var dependency = new PersistedAssemblyBuilder(new AssemblyName("MissingDependency"), typeof(object).Assembly);
+            TypeBuilder baseType = dependency.DefineDynamicModule("MissingDependency").DefineType("MissingBase", TypeAttributes.Public);
+            baseType.CreateType();
+            var plugin = new PersistedAssemblyBuilder(new AssemblyName("FanControlMissingDependency"), typeof(object).Assembly);
+            plugin.DefineDynamicModule("FanControlMissingDependency").DefineType("MissingPlugin", TypeAttributes.Public, baseType).CreateType();
+            string missingDependency = Path.Combine("Plugins", "FanControlMissingDependency.dll");
+            plugin.Save(missingDependency);
             string logged = null;
             _fixture.Logger.OnLog += message => logged ??= message;
             try
@@ -207,6 +217,7 @@ namespace FanControl.Tests
             finally
             {
                 File.Delete(broken);
+                File.Delete(missingDependency);
             }
 
             Assert.Contains("FanControlBroken.dll", logged);
